@@ -28,7 +28,7 @@ namespace TestDeserialization.Tests
 
       Assert.Contains("\n  " + heading + "\n " + new string('=', heading.Length + 2) + Environment.NewLine, text);
       Assert.Contains("<int>7</int>", text);
-      Assert.Contains("desereializing xml string results in value: 7\n", text.Replace("\r\n", "\n"));
+      Assert.Contains("desereializing xml string results in value: 7" + Environment.NewLine, text);
       Assert.Contains("<string>this is a string</string>", text);
       Assert.Contains("desereializing xml string results in value: \"this is a string\"", text);
       Assert.Contains("desereializing xml string results in value: 3.1415927", text);
